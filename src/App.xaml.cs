@@ -1,0 +1,8 @@
+using System.Windows;
+
+namespace TelbeRix
+{
+    public partial class App : Application
+    {
+    }
+}
