@@ -36,7 +36,7 @@ namespace TelbeRix
 
         private bool isFirstTime()
         {
-            string folderPath = Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.ApplicationData), "VaultServer");
+            string folderPath = Config.AppDataPath;
             if (Directory.Exists(folderPath))
             {
                 return false;

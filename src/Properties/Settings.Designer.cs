@@ -12,5 +12,27 @@ namespace TelbeRix.Properties
                 return defaultInstance;
             }
         }
+
+        [global::System.Configuration.ApplicationScopedSettingAttribute()]
+        [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
+        [global::System.Configuration.DefaultSettingValueAttribute("https://launcher-files.example/RecBoxLauncher/")]
+        public string FileRepositoryURL
+        {
+            get
+            {
+                return ((string)(this["FileRepositoryURL"]));
+            }
+        }
+
+        [global::System.Configuration.ApplicationScopedSettingAttribute()]
+        [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
+        [global::System.Configuration.DefaultSettingValueAttribute("https://cdn.discordapp.com/attachments/841693313815805952/")]
+        public string AttachmentHostURL
+        {
+            get
+            {
+                return ((string)(this["AttachmentHostURL"]));
+            }
+        }
     }
 }

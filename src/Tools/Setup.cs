@@ -1,5 +1,6 @@
 using Newtonsoft.Json;
 using TelbeRix.Data;
+using TelbeRix.Properties;
 using System.Collections.Generic;
 using System.Diagnostics;
 using System.IO;
@@ -14,9 +15,9 @@ namespace TelbeRix.Tools
         {
             using (WebClient wc = new WebClient())
             {
-                string json = wc.DownloadString("https://launcher-files.example/RecBoxLauncher/main/Servers/ManifestInfoList.json");
+                string json = wc.DownloadString(Settings.Default.FileRepositoryURL + "main/Servers/ManifestInfoList.json");
                 Config.ManifestInfoList = JsonConvert.DeserializeObject<List<RRManifestInfo>>(json);
-                json = wc.DownloadString("https://launcher-files.example/RecBoxLauncher/main/Servers/ServerSoftwareHashes.json");
+                json = wc.DownloadString(Settings.Default.FileRepositoryURL + "main/Servers/ServerSoftwareHashes.json");
                 Config.ServerSoftwareHashes = JsonConvert.DeserializeObject<List<ServerSoftwareHash>>(json);
             }
 
@@ -42,14 +43,14 @@ namespace TelbeRix.Tools
             {
                 using (WebClient wc = new WebClient())
                 {
-                    wc.DownloadFile("https://cdn.discordapp.com/attachments/841693313815805952/842055832438964244/Newtonsoft.Json.dll", Config.ServerPath+"Newtonsoft.Json.dll");
+                    wc.DownloadFile(Settings.Default.AttachmentHostURL + "842055832438964244/Newtonsoft.Json.dll", Config.ServerPath+"Newtonsoft.Json.dll");
                 }
             }
             if (!File.Exists(Config.ServerPath + "websocket-sharp.dll"))
             {
                 using (WebClient wc = new WebClient())
                 {
-                    wc.DownloadFile("https://cdn.discordapp.com/attachments/841693313815805952/842055827912392704/websocket-sharp.dll", Config.ServerPath + "websocket-sharp.dll");
+                    wc.DownloadFile(Settings.Default.AttachmentHostURL + "842055827912392704/websocket-sharp.dll", Config.ServerPath + "websocket-sharp.dll");
                 }
             }
             
@@ -67,7 +68,7 @@ namespace TelbeRix.Tools
         {
             using (WebClient wc = new WebClient())
             {
-                wc.DownloadFile("https://launcher-files.example/RecBoxLauncher/raw/main/Servers/"+ serverName+".exe", Config.ServerPath+serverName+".exe");
+                wc.DownloadFile(Settings.Default.FileRepositoryURL + "raw/main/Servers/"+ serverName+".exe", Config.ServerPath+serverName+".exe");
             }
         }
 
