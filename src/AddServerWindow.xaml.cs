@@ -27,7 +27,7 @@ namespace TelbeRix
                     //Take the base64 input and convert it to a json string, then create a ServerInfo object and deserialize the json into it.
                     byte[] base64bytes = Convert.FromBase64String(ServerAddressText.Text);
                     string json = Encoding.UTF8.GetString(base64bytes);
-                    ServerInfo sInfo = JsonConvert.DeserializeObject<ServerInfo>(json);
+                    ServerInfo sInfo = JsonConvert.DeserializeObject<ServerInfo>(json) ?? throw new JsonException();
 
                     //Add the server and close.
                     Config.AddServer(sInfo);

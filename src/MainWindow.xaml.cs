@@ -86,6 +86,8 @@ namespace TelbeRix
                     RemoveServerButton.IsEnabled = true;
                 }
             }
+            Config.selectedManifestInfo = null;
+            VersionLabel.Content = "";
             foreach (RRManifestInfo mInfo in Config.ManifestInfoList)
             {
                 if(Config.selectedServerInfo.ManifestToUse == mInfo.ManifestString)
@@ -143,6 +145,10 @@ namespace TelbeRix
             {
                 ServerListBox.Items.Add(sI.ServerName);
             }
+            Config.selectedServerInfo = null;
+            DownloadOrLaunchButton.IsEnabled = false;
+            GenerateServerAddressButton.IsEnabled = false;
+            RemoveServerButton.IsEnabled = false;
         }
     }
 }
