@@ -36,8 +36,7 @@ namespace TelbeRix
 
         private bool isFirstTime()
         {
-            string folderPath = Config.AppDataPath;
-            if (Directory.Exists(folderPath))
+            if (Directory.Exists(Config.AppDataPath))
             {
                 return false;
             }
